@@ -31,9 +31,9 @@ namespace Pelvevo
         /// <returns> 納められた値 </returns>
         public static T Clamp<T>(T value, T min, T max) where T : IComparable
         {
-            if (min.CompareTo(max) == 1) { throw new ArgumentException("最大値は最小値以上である必要があります。"); }
-            if (value.CompareTo(min) == -1) { return min; }
-            else if (value.CompareTo(max) == 1) { return max; }
+            if (min.CompareTo(max) > 0) { throw new ArgumentException("最大値は最小値以上である必要があります。"); }
+            if (value.CompareTo(min) < 0) { return min; }
+            else if (value.CompareTo(max) > 0) { return max; }
             else { return value; }
         }
 

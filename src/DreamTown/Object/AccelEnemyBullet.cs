@@ -15,7 +15,7 @@ namespace DreamTown.Object
             baseVelocity = velocity;
         }
         /// <summary>
-        /// For 60 frames velocity drops by 1/55 of the start each frame, ending near -5/55 of it;
+        /// For 60 frames velocity drops by 1/60 of the start each frame, stopping at frame 60;
         /// after that it gains 1/60 per frame.
         /// </summary>
         protected override void OnUpdate()
@@ -23,7 +23,7 @@ namespace DreamTown.Object
             base.OnUpdate();
             if (time < 60)
             {
-                Velocity -= baseVelocity / 55;
+                Velocity -= baseVelocity / 60;
             }
             else
             {

@@ -20,10 +20,10 @@ namespace DreamTown.Object
         public Building(int id,int depth,WorldState state)
         {
             var path = "Textures/Buildings/Building" + id;
-            // Real uses the D-suffixed file and Dream the plain one; e.g. id 3 gives
-            // Building3D.png when Real.
-            realTexture = Engine.Graphics.CreateTexture2D(path + "D.png");
-            dreamTexture = Engine.Graphics.CreateTexture2D(path + ".png");
+            // Real uses the plain file and Dream the D-suffixed one; e.g. id 3 gives
+            // Building3D.png when Dream.
+            realTexture = Engine.Graphics.CreateTexture2D(path + ".png");
+            dreamTexture = Engine.Graphics.CreateTexture2D(path + "D.png");
             //色を作る
             byte r =(byte) Math.Min(64 + depth * 24, 255);
             byte g =(byte) Math.Min(64 + depth * 32, 255);
@@ -34,7 +34,7 @@ namespace DreamTown.Object
             // Called before centring so Texture is already set when the centre is computed from
             // its size.
             ChangeState(state);
-            CenterPositionHelper.SetCenterPosition(this, CenterPosition.BottomCenter);
+            CenterPositionHelper.SetCenterPosition(this, Pelvevo.Altseed.CenterPosition.BottomCenter);
             // Negated so a larger depth draws behind a smaller one.
             DrawingPriority = -depth;
         }
