@@ -104,6 +104,12 @@ namespace DreamTown.Tests
             Assert.True(building.IsAlive);
             Run("");
             Assert.False(building.IsAlive);
+
+            // 一番奥の建物も左へ流れる
+            var farthest = new Building(1, 9, WorldState.Real) { Position = new Vector2DF(100, Def.WindowHeight) };
+            scene.Layers.First().AddObject(farthest);
+            Run("");
+            Assert.Equal(99, farthest.Position.X);
         }
 
         [Fact]

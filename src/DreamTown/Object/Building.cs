@@ -29,8 +29,8 @@ namespace DreamTown.Object
             byte g =(byte) Math.Min(64 + depth * 32, 255);
             byte b =(byte) Math.Min(64 + depth * 24, 255);
             realColor = new Color(r, g, b, 255);
-            //ベロシティを作る
-            velocity = new Vector2DF(-(8 - depth), 0);
+            //ベロシティを作る 奥ほど遅いが、8と9も左へ進む
+            velocity = new Vector2DF(-Math.Max(8 - depth, 1), 0);
             // Called before centring so Texture is already set when the centre is computed from
             // its size.
             ChangeState(state);

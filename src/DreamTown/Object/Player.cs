@@ -45,10 +45,10 @@ namespace DreamTown.Object
             set
             {
                 // Every change is clamped to 0 through Def.MaxLife. Reaching 0 from any source,
-                // whether a hit or the drain, kills the player.
+                // whether a hit or the drain, kills the player once.
                 life_ = Helper.Clamp(value, 0, Def.MaxLife);
 
-                if(life_ == 0)
+                if(life_ == 0 && IsAlive)
                 {
                     Vanish();
 
