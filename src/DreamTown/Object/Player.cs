@@ -175,7 +175,7 @@ namespace DreamTown.Object
         // 指定されたオブジェクトが当たり判定に侵入した場合の処理です。
         private void CollideWith(STGObject obj)
         {
-            if (obj == null || !(obj as Object2D).IsAlive)
+            if (obj == null || !obj.IsAlive)
                 return;
 
             if (obj is EnemyBullet && IsCollide(obj))
