@@ -15,7 +15,7 @@ namespace DreamTown.Object
         {
             //random
             var x = 700 + Def.Random.NextDouble() * 500;
-            var y = 50 + Def.Random.NextDouble() * (720 - 100);
+            var y = 50 + Def.Random.NextDouble() * (Def.WindowHeight - 100);
             Move(new Vector2DF((float)x, (float)y), 60);
             while(IsMoving)
                 yield return Unit.I;

@@ -14,7 +14,7 @@ namespace DreamTown.Object
         protected override IEnumerator<Unit> GetFlow()
         {
             // Shooting starts at once, without waiting for this move to end.
-            Move(new Vector2DF(Position.X, 720 / 2), 120);
+            Move(new Vector2DF(Position.X, Def.WindowHeight / 2), 120);
             for(int i = 0; i < 6; i++)
             {
                 for(int j = 0; j < 8; j++)
@@ -29,7 +29,7 @@ namespace DreamTown.Object
                 // After the third pass the enemy drifts below the screen while still shooting; the
                 // flow ends without Vanish.
                 if(i == 2)
-                    Move(new Vector2DF(Position.X, 720 + 70), 180);
+                    Move(new Vector2DF(Position.X, Def.WindowHeight + 70), 180);
             }
         }
     }

@@ -18,7 +18,7 @@ namespace DreamTown.Object
         protected override IEnumerator<Unit> GetFlow()
         {
             // Moves to the screen centre, 640 by 360.
-            Move(new Vector2DF(1280 / 2, 720 / 2), 60);
+            Move(new Vector2DF(Def.WindowWidth / 2, Def.WindowHeight / 2), 60);
             while (IsMoving)
                 yield return Unit.I;
             //撃ち続ける
@@ -31,7 +31,7 @@ namespace DreamTown.Object
                     yield return Unit.I;
             }
             //左に逃げていく
-            Move(new Vector2DF(-50, 720 / 2), 120);
+            Move(new Vector2DF(-50, Def.WindowHeight / 2), 120);
             while (IsMoving)
                 yield return Unit.I;
             Vanish();
